@@ -59,9 +59,6 @@ public class Car : MonoBehaviour    //aceasta clasa trebuie mostenita de masinil
             ProjectReferences.SaveManagerRef.SaveCarCamera(carName, height, distance, 0.0f, reverseHeight, reverseDistance, 0.0f);
         }
 
-        ProjectReferences.CameraManagerReference.reverseDistance = reverseDistance;
-        ProjectReferences.CameraManagerReference.reverseHeight = reverseHeight;
-
         ProjectReferences.CameraManagerReference.damping = damping;
 
     }

@@ -143,9 +143,9 @@ public class InputManager : MonoBehaviour {
    						// front-left wheel spins faster than 90 rpm in either direction.
    						if(Input.GetTouch(i).phase==TouchPhase.Began)
    						{
-   							Debug.Log(GameObject.Find(ProjectReferences.GameManagerReference.carToLoad).GetComponent<Car>().frontLeft.rpm);
+   							Debug.Log(GameObject.Find(ProjectReferences.GameManagerReference.carToLoad).GetComponentInChildren<Car>().frontLeft.rpm);
    							
-   							if(Mathf.Abs(GameObject.Find(ProjectReferences.GameManagerReference.carToLoad).GetComponent<Car>().frontLeft.rpm)>90)
+   							if(Mathf.Abs(GameObject.Find(ProjectReferences.GameManagerReference.carToLoad).GetComponentInChildren<Car>().frontLeft.rpm)>90)
    							{
    								ProjectReferences.SoundManagerRef.AddFxSound("Brake_01",1,false);	
    							}

@@ -7,7 +7,7 @@ public class StoryScreenManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		ProjectReferences.AdvertismentManagerRef.ShowBannerAdd (AdsSettings.bannerInterface, AdmobAd.BannerAdType.Universal_Banner_320x50, AdmobAd.AdLayout.Bottom_Centered);
+		ProjectReferences.AdvertismentManagerRef.ShowBannerAdd (AdsSettings.bannerInterface, AdmobAd.BannerAdType.Universal_Banner_320x50, AdmobAd.AdLayout.Bottom_Centered, 0, 0);
 		
 		GameObject.Find ("ZoneNameStory").renderer.material.mainTexture = 
 			Resources.Load ("Mission/MissionName_" + ProjectReferences.currentSelectedZone) as Texture2D;
