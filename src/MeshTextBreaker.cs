@@ -16,7 +16,7 @@ public static class MeshTextBreaker {
 		
 		for(int i=0;i<splits.Length;i++)
 		{	
-			testString+=splits[i];
+			testString+=splits[i] + " ";
 			
 			// Leaves mesh.text changed, so callers must assign the returned string.
 			mesh.text=testString;

@@ -29,6 +29,7 @@ public class GameHost
 	public GameHost(string prefsFile, bool touchDevice = false)
 	{
 		isPc = !touchDevice;
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-US");
 		RestoreGameStatics();
 		Engine.Reset();
 		PlayerPrefs.FilePath = prefsFile;

@@ -25,7 +25,6 @@ public class Renderer : Component {
 	Material[] mats;
 	public Material[] materials { get { return mats ?? (mats = new[] { new Material { name = name } }); } set { mats = value; } }
 	public Material material { get { return materials[0]; } set { materials[0] = value; } }
-	public Material sharedMaterial { get { return material; } set { material = value; } }
 	public Bounds bounds {
 		get {
 			TextMesh tm = GetComponent<TextMesh>();
@@ -57,9 +56,7 @@ public class WheelCollider : Collider {
 }
 
 public class Rigidbody : Component {
-	public Vector3 centerOfMass, velocity;
-	public float mass = 1;
-	public bool isKinematic;
+	public Vector3 centerOfMass;
 }
 
 public class HingeJoint : Component {
@@ -79,11 +76,7 @@ public class Camera : Behaviour {
 	}
 }
 
-public class Animation : Behaviour {
-	public bool isPlaying;
-	public void Play() { isPlaying = true; }
-	public void Stop() { isPlaying = false; }
-}
+public class Animation : Behaviour { }
 
 public class AudioSource : Behaviour {
 	// the names of the clips played (Play, PlayOneShot), oldest first; Engine.Reset clears it
@@ -102,8 +95,8 @@ public class AudioSource : Behaviour {
 }
 
 public struct ContactPoint {
-	public Vector3 point, normal;
-	public Collider thisCollider, otherCollider;
+	public Vector3 point;
+	public Collider thisCollider;
 }
 
 // built by the host when it sends OnCollisionEnter
@@ -111,8 +104,6 @@ public class Collision {
 	public Vector3 relativeVelocity;
 	public Collider collider;
 	public ContactPoint[] contacts = new ContactPoint[0];
-	public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-	public Transform transform { get { return collider != null ? collider.transform : null; } }
 }
 
 }

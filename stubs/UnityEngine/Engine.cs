@@ -49,15 +49,15 @@ public static class Engine {
 		}
 		Run(all, "LateUpdate");
 		Run(all, "OnGUI");
-		foreach (var d in destroys.ToArray())
-			if (d.Value <= now) { destroys.Remove(d); DestroyNow(d.Key); }
+		var due = destroys.Where(d => d.Value <= now).Select(d => d.Key).ToList();
+		destroys.RemoveAll(d => d.Value <= now);
+		foreach (Object o in due) DestroyNow(o);
 		if (levelToLoad >= 0)
 		{
 			int level = levelToLoad;
 			levelToLoad = -1;
 			foreach (GameObject go in scene.ToArray())
 				if ((object)go.transform.parentT == null && !go.keepOnLoad) DestroyNow(go);
-			Application.loadedLevel = level;
 			if (SceneBuilder != null) SceneBuilder(level);
 		}
 		Input.EndFrame();
@@ -87,7 +87,6 @@ public static class Engine {
 		Screen.dpi = 160;
 		Application.platform = RuntimePlatform.WindowsPlayer;
 		Application.internetReachability = NetworkReachability.NotReachable;
-		Application.loadedLevel = 0;
 	}
 
 	static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy; }
@@ -121,8 +120,8 @@ public static class Engine {
 				if (mb.awoken && !mb.destroyed) Call(mb, "OnDestroy");
 			foreach (Component c in go.components) c.destroyed = true;
 			go.destroyed = true;
-			scene.Remove(go);
-			if ((object)go.transform.parentT != null) go.transform.parentT.children.Remove(go.transform);
+			scene.RemoveAll(x => ReferenceEquals(x, go));
+			if ((object)go.transform.parentT != null) go.transform.parentT.children.RemoveAll(x => ReferenceEquals(x, go.transform));
 			timers.RemoveAll(t => t.mb.go == go);
 		}
 		else if (comp != null)
@@ -130,7 +129,7 @@ public static class Engine {
 			MonoBehaviour mb = comp as MonoBehaviour;
 			if (mb != null && mb.awoken) Call(mb, "OnDestroy");
 			comp.destroyed = true;
-			comp.go.components.Remove(comp);
+			comp.go.components.RemoveAll(x => ReferenceEquals(x, comp));
 			timers.RemoveAll(t => ReferenceEquals(t.mb, comp));
 		}
 		else o.destroyed = true;
@@ -176,7 +175,6 @@ public static class Engine {
 public static class Time {
 	public static float deltaTime { get { return 0.02f; } }
 	public static float time { get { return Engine.frameCount * 0.02f; } }
-	public static int frameCount { get { return Engine.frameCount; } }
 	public static float timeScale = 1;
 }
 
@@ -197,7 +195,6 @@ public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, 
 public static class Application {
 	public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsPlayer;
 	public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
-	public static int loadedLevel { get; internal set; }
 	// at the end of the frame: destroys what DontDestroyOnLoad did not keep, then Engine.SceneBuilder(index)
 	public static void LoadLevel(int index) { Engine.levelToLoad = index; }
 	public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
@@ -213,10 +210,8 @@ public static class Physics {
 		if (!c || !c.enabled || !c.gameObject.activeInHierarchy) return false;
 		hitInfo.collider = c;
 		hitInfo.point = c.transform.position;
-		hitInfo.distance = Vector3.Distance(ray.origin, hitInfo.point);
 		return true;
 	}
-	public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, -1); }
 	public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, -1); }
 	public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
 }
@@ -303,8 +298,7 @@ public static class PlayerPrefs {
 }
 
 public static class Debug {
-	public static void Log(object message) { Engine.Output(message == null ? "Null" : message.ToString()); }
-	public static void LogWarning(object message) { Log(message); }
+	public static void Log(object message) { Engine.Output(message == null ? "Null" : Convert.ToString(message, Mathf.Inv)); }
 	public static void LogError(object message) { Log(message); }
 }
 

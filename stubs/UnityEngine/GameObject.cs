@@ -14,7 +14,6 @@ public sealed class GameObject : Object {
 	public string tag = "Untagged";
 	public Transform transform { get; private set; }
 
-	public GameObject() : this("New Game Object") { }
 	public GameObject(string name) : this(name, true) { }
 	internal GameObject(string name, bool inScene)
 	{
@@ -40,14 +39,6 @@ public sealed class GameObject : Object {
 
 	public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
 	public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-	public Component GetComponent(string type)
-	{
-		return components.FirstOrDefault(c => {
-			for (Type t = c.GetType(); t != null; t = t.BaseType)
-				if (t.Name == type) return !c.destroyed;
-			return false;
-		});
-	}
 
 	// this object and its descendants that are active
 	public T[] GetComponentsInChildren<T>() where T : Component

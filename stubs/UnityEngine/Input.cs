@@ -5,14 +5,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
-public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Home = 278, Menu = 319 }
+public enum KeyCode { None = 0, Escape = 27, Space = 32, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Home = 278, Menu = 319 }
 public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 public struct Touch {
 	public int fingerId;
-	public Vector2 position, deltaPosition;
+	public Vector2 position;
 	public TouchPhase phase;
-	public Touch(int fingerId, Vector2 position, TouchPhase phase) { this.fingerId = fingerId; this.position = position; this.phase = phase; deltaPosition = Vector2.zero; }
+	public Touch(int fingerId, Vector2 position, TouchPhase phase) { this.fingerId = fingerId; this.position = position; this.phase = phase; }
 }
 
 public static class Input {
@@ -32,7 +32,6 @@ public static class Input {
 	// script side
 	public static bool GetKey(KeyCode key) { return held.Contains("key " + key); }
 	public static bool GetKeyDown(KeyCode key) { return held.Contains("key " + key) && !before.Contains("key " + key); }
-	public static bool GetKeyUp(KeyCode key) { return !held.Contains("key " + key) && before.Contains("key " + key); }
 	public static bool GetButton(string buttonName) { return held.Contains(buttonName); }
 	public static bool GetButtonDown(string buttonName) { return held.Contains(buttonName) && !before.Contains(buttonName); }
 	public static bool GetButtonUp(string buttonName) { return !held.Contains(buttonName) && before.Contains(buttonName); }

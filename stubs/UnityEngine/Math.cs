@@ -8,39 +8,22 @@ namespace UnityEngine {
 public struct Vector2 {
 	public float x, y;
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
-	public static Vector2 zero { get { return new Vector2(0, 0); } }
-	public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-	public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-	public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-	public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-	public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-	public static bool operator ==(Vector2 a, Vector2 b) { return a.x == b.x && a.y == b.y; }
-	public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 	public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 	public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-	public override bool Equals(object o) { return o is Vector2 && this == (Vector2)o; }
-	public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2; }
 	public override string ToString() { return string.Format(Mathf.Inv, "({0:F1}, {1:F1})", x, y); }
 }
 
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-	public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 	public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 	public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 	public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-	public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 	public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-	public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
 	public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-	public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 	public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-	public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 	public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-	public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-	public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 	public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 	public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 	public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -49,10 +32,6 @@ public struct Vector3 {
 	public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 	public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 	public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-	public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-9f; }
-	public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-	public override bool Equals(object o) { return o is Vector3 && this == (Vector3)o; }
-	public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
 	public override string ToString() { return string.Format(Mathf.Inv, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 }
 
@@ -95,9 +74,9 @@ public struct Quaternion {
 	public static Quaternion LookRotation(Vector3 forward, Vector3 up)
 	{
 		Vector3 f = forward.normalized;
-		if (f == Vector3.zero) return identity;
+		if (f.magnitude == 0) return identity;
 		Vector3 r = Vector3.Cross(up, f).normalized;
-		if (r == Vector3.zero) r = Vector3.Cross(Vector3.forward, f).normalized;
+		if (r.magnitude == 0) r = Vector3.Cross(Vector3.forward, f).normalized;
 		Vector3 u = Vector3.Cross(f, r);
 		// rotation matrix columns r, u, f -> quaternion
 		float t = r.x + u.y + f.z;
@@ -107,7 +86,6 @@ public struct Quaternion {
 		float s2 = (float)Math.Sqrt(1 + f.z - r.x - u.y) * 2;
 		return new Quaternion((f.x + r.z) / s2, (f.y + u.z) / s2, s2 / 4, (r.y - u.x) / s2);
 	}
-	public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
 	public static Quaternion operator *(Quaternion a, Quaternion b)
 	{
@@ -125,11 +103,6 @@ public struct Quaternion {
 		return v + t * q.w + Vector3.Cross(u, t);
 	}
 
-	public static bool operator ==(Quaternion a, Quaternion b) { return Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w) > 0.999999f; }
-	public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
-	public override bool Equals(object o) { return o is Quaternion && this == (Quaternion)o; }
-	public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2 ^ w.GetHashCode() >> 1; }
-	public override string ToString() { return string.Format(Mathf.Inv, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 }
 
 public struct Color {
@@ -137,48 +110,30 @@ public struct Color {
 	public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	public Color(float r, float g, float b) : this(r, g, b, 1) { }
 	public static Color white { get { return new Color(1, 1, 1); } }
-	public static Color black { get { return new Color(0, 0, 0); } }
-	public static Color red { get { return new Color(1, 0, 0); } }
-	public static Color green { get { return new Color(0, 1, 0); } }
-	public static Color clear { get { return new Color(0, 0, 0, 0); } }
-	public override string ToString() { return string.Format(Mathf.Inv, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 }
 
 public struct Rect {
 	public float x, y, width, height;
 	public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
-	public override string ToString() { return string.Format(Mathf.Inv, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
 }
 
 public struct Bounds {
 	public Vector3 center, size;
 	public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-	public Vector3 extents { get { return size / 2; } }
 }
 
 public static class Mathf {
 	internal static readonly IFormatProvider Inv = System.Globalization.CultureInfo.InvariantCulture;
-	public const float PI = (float)Math.PI;
 	public const float Infinity = float.PositiveInfinity;
-	public const float Deg2Rad = PI / 180f;
-	public const float Rad2Deg = 180f / PI;
+	public const float Deg2Rad = (float)Math.PI / 180f;
 	public static float Abs(float f) { return Math.Abs(f); }
-	public static int Abs(int i) { return Math.Abs(i); }
 	public static float Min(float a, float b) { return a < b ? a : b; }
-	public static int Min(int a, int b) { return a < b ? a : b; }
-	public static float Max(float a, float b) { return a > b ? a : b; }
-	public static int Max(int a, int b) { return a > b ? a : b; }
 	public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-	public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-	public static float Sin(float f) { return (float)Math.Sin(f); }
-	public static float Cos(float f) { return (float)Math.Cos(f); }
 	public static float Tan(float f) { return (float)Math.Tan(f); }
 	public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-	public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 	public static float Clamp01(float v) { return Clamp(v, 0, 1); }
 	public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-	public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 }
 
 // Random.Range as Unity: the int version excludes max, the float version includes it.
@@ -186,8 +141,6 @@ public static class Random {
 	static System.Random rng = new System.Random();
 	public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 	public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-	public static float value { get { return (float)rng.NextDouble(); } }
-	public static int seed { set { rng = new System.Random(value); } }
 }
 
 // A ray from Camera.ScreenPointToRay remembers its screen point (see Physics.Raycast).
@@ -195,15 +148,12 @@ public struct Ray {
 	public Vector3 origin, direction;
 	internal bool fromScreen;
 	internal Vector2 screenPoint;
-	public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; fromScreen = false; screenPoint = Vector2.zero; }
-	public Vector3 GetPoint(float distance) { return origin + direction * distance; }
+	public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; fromScreen = false; screenPoint = new Vector2(); }
 }
 
 public struct RaycastHit {
 	public Collider collider { get; internal set; }
 	public Vector3 point { get; internal set; }
-	public float distance { get; internal set; }
-	public Transform transform { get { return collider != null ? collider.transform : null; } }
 }
 
 }

@@ -43,13 +43,6 @@ public class Object {
 			throw new NotSupportedException("Instantiate: only prefabs loaded with Resources.Load can be instantiated");
 		return View.Build(go.view, go.name + "(Clone)", true);
 	}
-	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-	{
-		GameObject go = (GameObject)Instantiate(original);
-		go.transform.position = position;
-		go.transform.rotation = rotation;
-		return go;
-	}
 
 	public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 
@@ -81,12 +74,6 @@ public class Component : Object {
 	public AudioSource audio { get { return go.audio; } }
 	public Rigidbody rigidbody { get { return go.rigidbody; } }
 	public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-	public Component GetComponent(Type type) { return go.GetComponent(type); }
-	public Component GetComponent(string type) { return go.GetComponent(type); }
-	public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-	public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
-	public void SendMessage(string methodName) { go.SendMessage(methodName); }
-	public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 }
 
 public class Behaviour : Component {

@@ -16,7 +16,7 @@ public class Transform : Component {
 		set {
 			Vector3 p = position, s = lossyScale;
 			Quaternion r = rotation;
-			if (parentT != null) parentT.children.Remove(this);
+			if ((object)parentT != null) parentT.children.Remove(this);
 			parentT = value;
 			if (value != null) value.children.Add(this);
 			position = p;
@@ -56,7 +56,6 @@ public class Transform : Component {
 	public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 	public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 	public Vector3 forward { get { return rotation * Vector3.forward; } }
-	public Vector3 right { get { return rotation * Vector3.right; } }
 	public Vector3 up { get { return rotation * Vector3.up; } }
 
 	public Vector3 TransformPoint(Vector3 p)
@@ -69,10 +68,7 @@ public class Transform : Component {
 		if (parentT != null) p = parentT.InverseTransformPoint(p);
 		return Div(Quaternion.Inverse(localRotation) * (p - localPosition), localScale);
 	}
-	public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
-	public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
-	public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 	public void RotateAround(Vector3 point, Vector3 axis, float angle)
 	{
 		Quaternion q = Quaternion.AngleAxis(angle, axis);

@@ -138,21 +138,13 @@ internal class View {
 	static readonly IFormatProvider Inv = System.Globalization.CultureInfo.InvariantCulture;
 	static object Convert(string value, Type type, List<KeyValuePair<GameObject, Node>> made)
 	{
-		if (type == typeof(string))
-			return (value.Length > 1 && value[0] == '"' && value[value.Length - 1] == '"' ? value.Substring(1, value.Length - 2) : value).Replace("\\n", "\n");
+		if (type == typeof(string)) return value;
 		if (type.IsEnum) return Enum.Parse(type, value);
 		if (type.IsPrimitive) return System.Convert.ChangeType(value, type, Inv);
-		float[] n = type == typeof(Vector2) || type == typeof(Vector3) || type == typeof(Color)
-			? value.Split(';').Select(s => float.Parse(s, Inv)).Concat(new float[] { 0, 0, 0, 1 }).ToArray() : null;
-		if (type == typeof(Vector2)) return new Vector2(n[0], n[1]);
-		if (type == typeof(Vector3)) return new Vector3(n[0], n[1], n[2]);
-		if (type == typeof(Color)) return value.Count(ch => ch == ';') == 2 ? new Color(n[0], n[1], n[2]) : new Color(n[0], n[1], n[2], n[3]);
-		if (type.IsArray)
+		if (type == typeof(Vector3))
 		{
-			string[] items = value.Split(';');
-			Array a = Array.CreateInstance(type.GetElementType(), items.Length);
-			for (int i = 0; i < items.Length; i++) a.SetValue(Convert(items[i].Trim(), type.GetElementType(), made), i);
-			return a;
+			float[] n = value.Split(';').Select(s => float.Parse(s, Inv)).ToArray();
+			return new Vector3(n[0], n[1], n[2]);
 		}
 		if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 		{
