@@ -101,6 +101,7 @@ public class SimpleParkingGame : MonoBehaviour {
         Debug.Log("END SIMPLE PARKING GAME" + this.gameObject.transform.parent.parent.parent);
         
         Destroy(GameObject.Find("Arrows_" + this.gameObject.transform.parent.parent.parent.GetComponent<LevelManager>().currentParkingNumber));
+        ProjectReferences.currentLoadedCar.GetComponentInChildren<Car>().ParkingComplete();
         this.gameObject.transform.parent.parent.parent.GetComponent<LevelManager>().UpdateParkingNumber();
         Destroy(this.gameObject);
     }

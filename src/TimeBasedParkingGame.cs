@@ -35,6 +35,7 @@ public class TimeBasedParkingGame : MonoBehaviour {
 			Destroy(gameObject.GetComponent<CheckParking>());
 			StartAnimation();
 			ProjectReferences.parkingComplete = false;
+			enabled = false;
 		}
 	}
 	
