@@ -184,6 +184,9 @@ public class GameHost
 				pointed.Remove(PointerSpot);
 				Input.mousePosition = new Vector3(Parse(word[1]), Parse(word[2]), 0);
 				break;
+			case "tilt":
+				Input.acceleration = new Vector3(Parse(word[1]), Parse(word[2]), Parse(word[3]));
+				break;
 			case "release":
 				touches.Clear();
 				pointed.Clear();
@@ -235,8 +238,13 @@ public class GameHost
 			target.SendMessage(message, argument);
 	}
 
+	static object Private(object owner, string field)
+	{
+		return owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+
 	//***********************************
-	// THE LOADED INTERFACE, ACTIVE TEXTS, BANNERS
+	// THE LOADED INTERFACE, ACTIVE TEXTS, MUSIC, THE FULL-SCREEN AD, BANNERS
 	public string Show()
 	{
 		StringBuilder text = new StringBuilder();
@@ -247,6 +255,11 @@ public class GameHost
 		foreach (TextMesh mesh in Object.FindObjectsOfType(typeof(TextMesh)) as TextMesh[])
 			if (mesh.gameObject.activeInHierarchy)
 				text.AppendLine("text " + mesh.name + ": " + mesh.text.Replace("\n", "\\n"));
+		AudioSource music = ProjectReferences.SoundManagerRef ? ProjectReferences.SoundManagerRef.loopAudioSource : null;
+		text.AppendLine("music: " + (music && music.isPlaying ? music.clip.name : "none"));
+		AdvertisementManager ads = ProjectReferences.AdvertismentManagerRef;
+		if (ads && (bool)Private(ads, "showFullScreenAdd"))
+			text.AppendLine("full-screen ad: " + ((bool)Private(ads, "canBeClosed") ? "close button" : "locked"));
 		text.AppendLine("banner: " + (AdmobAd.Instance().BannerShown ? AdmobAd.Instance().BannerType + " " + AdmobAd.Instance().BannerLayout : "none"));
 		return text.ToString();
 	}

@@ -1,7 +1,7 @@
 /*
  * Starts the game on the example host and reads its commands from standard input, one a line:
  *   click NAME | hold NAME FRAMES | touch NAME X Y PHASE | key KEYCODE [FRAMES] | mouse X Y | click
- *   release | send OBJECT MESSAGE [ARG] | wait FRAMES | show | quit
+ *   tilt X Y Z | release | send OBJECT MESSAGE [ARG] | wait FRAMES | show | quit
  * `--touch` starts it as a touch device (GameManager.isPc false, Android). Progress is kept in
  * game.prefs in the working folder.
  */
