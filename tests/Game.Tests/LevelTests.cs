@@ -115,6 +115,12 @@ public class LevelTests : Play
 		Assert.Equal(400, Find<Car>("Car_1").frontLeft.motorTorque);
 		Park(2);
 		Assert.NotNull(Find<FinalAnimation>("Level_1Holder"));
+		Transform camera = ProjectReferences.MainCameraRef.transform, truck = GameObject.Find("Car_1").transform;
+		Vector3 before = camera.position;
+		Do("wait 10");
+		Assert.False(Cam.enabled);
+		Assert.Equal((before - truck.position).magnitude, (camera.position - truck.position).magnitude, 3);
+		Assert.True((camera.position - before).magnitude > 0.5f);
 	}
 
 	[Fact]

@@ -95,6 +95,13 @@ public class MenuTests : Menus
 	public void TitleButtonsOpenTheirScreensAndTheExitDialogQuits()
 	{
 		BootPastAd();
+		Transform camera = ProjectReferences.MainCameraRef.transform, rightSide = GameObject.Find("RightSide1").transform;
+		float edge = Mathf.Tan(30 * Mathf.Deg2Rad) * camera.InverseTransformPoint(rightSide.position).z;
+		Assert.Equal(edge * 800 / 480, camera.InverseTransformPoint(rightSide.position).x, 3);
+		Screen.width = 1024;
+		Screen.height = 768;
+		Do("wait 1");
+		Assert.Equal(edge * 1024 / 768, camera.InverseTransformPoint(rightSide.position).x, 3);
 		Assert.Contains("interface: CharacterSelect(Clone)", Do("click PlayButton", "wait 2", "show"));
 		Restart();
 		Assert.Contains("interface: TestDrive(Clone)", Do("click TestDriveButton", "wait 2", "show"));
