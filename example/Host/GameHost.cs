@@ -123,6 +123,13 @@ public class GameHost
 		for (int i = 0; i < count && !Engine.QuitRequested; i++)
 		{
 			Input.SetTouches(touches.Values.ToArray());
+			// a touch device's first finger is also the mouse, as Unity simulates it for the GUI
+			if (!isPc && touches.Count > 0)
+			{
+				Touch first = touches.Values.First();
+				Input.mousePosition = first.position;
+				Input.SetButton("Fire1", first.phase != TouchPhase.Ended && first.phase != TouchPhase.Canceled);
+			}
 			Engine.Frame();
 			foreach (string finger in touches.Keys.ToList())
 			{
