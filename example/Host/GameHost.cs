@@ -7,7 +7,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -16,7 +15,7 @@ using Object = UnityEngine.Object;
 
 public class GameHost
 {
-	public static readonly Vector2 PointerSpot = new Vector2(799, 1);
+	static readonly Vector2 PointerSpot = new Vector2(799, 1);
 
 	static List<KeyValuePair<FieldInfo, object>> gameStatics;
 
@@ -144,7 +143,6 @@ public class GameHost
 
 	void PointAt(string name)
 	{
-		pointed.Remove(PointerSpot);
 		pointed[PointerSpot] = name;
 		Input.mousePosition = new Vector3(PointerSpot.x, PointerSpot.y, 0);
 	}
@@ -156,7 +154,6 @@ public class GameHost
 		string[] word = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (word.Length == 0)
 			return string.Empty;
-		int count = word.Length > 2 && int.TryParse(word[word.Length - 1], out int n) ? n : 1;
 		switch (word[0])
 		{
 			case "click":
@@ -170,7 +167,7 @@ public class GameHost
 			case "hold":
 				PointAt(word[1]);
 				Input.SetButton("Fire1", true);
-				Frames(count);
+				Frames(int.Parse(word[2]));
 				Input.SetButton("Fire1", false);
 				Frames(1);
 				break;

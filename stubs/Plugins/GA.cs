@@ -1,6 +1,6 @@
 // Stands in for the GA (Game Analytics) plugin.
 // A replacement written from its caller in src/ (MissionCompleteManager.cs), not the original
-// plugin: an event is logged and kept in GA.Events (the last 50) for the host and the tests.
+// plugin: an event is logged and kept in GA.Events for the host and the tests.
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -12,11 +12,8 @@ public static class GA {
 		public static class Design {
 			public static void NewEvent(string eventName, float value)
 			{
-				string e = eventName + " " + value;
-				Events.Add(e);
-				if (Events.Count > 50)
-					Events.RemoveAt(0);
-				Debug.Log("GA event " + e);
+				Events.Add(eventName + " " + value);
+				Debug.Log("GA event " + eventName + " " + value);
 			}
 		}
 	}

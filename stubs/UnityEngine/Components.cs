@@ -45,10 +45,7 @@ public class Collider : Component {
 	public bool enabled = true;
 	public bool isTrigger;
 }
-public class BoxCollider : Collider {
-	public Vector3 center;
-	public Vector3 size = Vector3.one;
-}
+public class BoxCollider : Collider { }
 public class WheelCollider : Collider {
 	public Vector3 center;
 	public float radius = 0.5f, suspensionDistance = 0.1f;

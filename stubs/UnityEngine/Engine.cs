@@ -186,7 +186,6 @@ public static class Screen {
 }
 public static class SleepTimeout {
 	public const int NeverSleep = -1;
-	public const int SystemSetting = -2;
 }
 
 public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }

@@ -1,5 +1,5 @@
 // Stands in for the Unity engine; it is not the engine. Input as the host sets it: keys and
-// buttons held (Down = held now and not in the previous frame, Up = the reverse), the mouse,
+// buttons held (KeyDown = held now and not in the previous frame, ButtonUp = the reverse), the mouse,
 // touches and the accelerometer; and the enums that go with it.
 using System.Collections.Generic;
 
@@ -33,7 +33,6 @@ public static class Input {
 	public static bool GetKey(KeyCode key) { return held.Contains("key " + key); }
 	public static bool GetKeyDown(KeyCode key) { return held.Contains("key " + key) && !before.Contains("key " + key); }
 	public static bool GetButton(string buttonName) { return held.Contains(buttonName); }
-	public static bool GetButtonDown(string buttonName) { return held.Contains(buttonName) && !before.Contains(buttonName); }
 	public static bool GetButtonUp(string buttonName) { return !held.Contains(buttonName) && before.Contains(buttonName); }
 	public static int touchCount { get { return touches.Length; } }
 	public static Touch GetTouch(int index) { return touches[index]; }
