@@ -158,11 +158,6 @@ public class iTween : MonoBehaviour {
 		return a + (b - a) * t;
 	}
 
-	static float Distance(Vector3 a, Vector3 b)
-	{
-		return System.MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
-	}
-
 	// the value named in the arguments; a missing x, y or z keeps that component of current
 	Vector3 Given(Vector3 current)
 	{
@@ -185,11 +180,11 @@ public class iTween : MonoBehaviour {
 	{
 		float total = 0f;
 		for (int i = 1; i < path.Length; i++)
-			total += Distance(path[i - 1], path[i]);
+			total += (path[i] - path[i - 1]).magnitude;
 		float left = total * t;
 		for (int i = 1; i < path.Length; i++)
 		{
-			float d = Distance(path[i - 1], path[i]);
+			float d = (path[i] - path[i - 1]).magnitude;
 			if (left <= d && d > 0f)
 				return path[i - 1] + (path[i] - path[i - 1]) * (left / d);
 			left -= d;
@@ -240,10 +235,10 @@ public class iTween : MonoBehaviour {
 		switch (e)
 		{
 			case EaseType.easeInExpo:
-				return t == 0f ? 0f : System.MathF.Pow(2f, 10f * (t - 1f));
+				return t == 0f ? 0f : Mathf.Pow(2f, 10f * (t - 1f));
 			case EaseType.easeInOutExpo:
 				if (t == 0f) return 0f;
-				return t < 0.5f ? 0.5f * System.MathF.Pow(2f, 20f * t - 10f) : 1f - 0.5f * System.MathF.Pow(2f, 10f - 20f * t);
+				return t < 0.5f ? 0.5f * Mathf.Pow(2f, 20f * t - 10f) : 1f - 0.5f * Mathf.Pow(2f, 10f - 20f * t);
 			case EaseType.easeInBack:
 				return t * t * (2.70158f * t - 1.70158f);
 			default:
