@@ -153,7 +153,7 @@ public class LevelManager : MonoBehaviour {
 		ProjectReferences.ScriptsManagerReference.DeactivateLevelRelatedScripts();
 		ProjectReferences.AssetsloaderReference.CleanLoadedCar();
 		
-		ProjectReferences.AssetsloaderReference.LoadNewInterface("Upgrades");
+		ProjectReferences.AssetsloaderReference.LoadNewInterface(ProjectReferences.currentLoadedLevel == "Level_0" ? "TestDrive" : "Upgrades");
   	   		
   	   	Destroy(this.gameObject);
 	}

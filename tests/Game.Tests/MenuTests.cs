@@ -325,6 +325,8 @@ public class MenuTests : Menus
 		Do("click Menu_Back", "wait 1");
 		Assert.False(GameObject.Find("Instructions(Clone)"));
 		Assert.True(GameObject.Find("HUD(Clone)"));
+		Assert.Contains("interface: TestDrive(Clone)", Do("key Escape", "wait 30", "click Menu_MainMenu", "wait 40", "show"));
+		Assert.True(GameObject.Find("Truck_1"));
 	}
 
 	//*****************************
