@@ -43,6 +43,7 @@ public class GameHost
 			Engine.Frame();
 		}
 		Engine.Frame();
+		Debug.Log("sounds played during boot: " + string.Join(", ", AudioSource.Played));
 	}
 
 	//***********************************
@@ -68,9 +69,10 @@ public class GameHost
 	{
 		GameObject mainCamera = new GameObject("Main Camera");
 		mainCamera.AddComponent<Camera>();
-		mainCamera.AddComponent<AudioSource>();
+		AudioSource cameraAudio = mainCamera.AddComponent<AudioSource>();
 		if (index == 0)
 		{
+			cameraAudio.clip = Resources.Load("Sounds/LogoMusic", typeof(AudioClip)) as AudioClip;
 			GameObject logo = new GameObject("Logo");
 			logo.AddComponent<AudioSource>();
 			LogoAnimation logoAnimation = logo.AddComponent<LogoAnimation>();

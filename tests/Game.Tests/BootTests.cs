@@ -7,6 +7,7 @@ public class BootTests : Play
 	public void HostBootsToTheTitleScreen()
 	{
 		Boot();
+		Assert.Equal("Sounds/LogoMusic", AudioSource.Played[0]);
 		string shown = Do("show");
 		Assert.Contains("interface: TitleScreen", shown);
 		Assert.True(ProjectReferences.allReferencesDone);
