@@ -115,6 +115,17 @@ public class UIManager : MonoBehaviour {
 		{
 			Destroy(instructions);
 		}
+
+		// a panel open when the level ends closes the way it closes itself
+		if (menuPanelIsActive)
+		{
+			ProjectReferences.InGameMenuRef.GetComponent<InGameMenuManager>().DestroyInGameMenu();
+		}
+
+		if (setCameraPanelIsActive)
+		{
+			GameObject.Find("SetCameraPanel(Clone)").GetComponent<SetCameraManager>().DestroySetCameraInterface();
+		}
 	} // end disable interface
 
 	//***********************************

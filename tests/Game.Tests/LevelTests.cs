@@ -228,6 +228,15 @@ public class LevelTests : Play
 		Assert.True(GameObject.Find("Level_1Holder"));
 		Assert.Contains("interface: Upgrades(Clone)", Do("key Escape", "wait 30", "click Menu_MainMenu", "wait 40", "show"));
 		Assert.False(GameObject.Find("Level_1Holder"));
+		// the menu opened during the final animation closes when the level ends
+		Do("click StartButton", "wait 80");
+		Park(1);
+		Park(2);
+		Assert.Contains("interface: MissionComplete(Clone)", Do("key Escape", "wait 300", "show"));
+		Assert.False(GameObject.Find("InGameMenu(Clone)"));
+		Assert.False(TimeManager.isPause);
+		Assert.Contains("level: Level_1", Do("click ButtonRestart", "wait 80", "show"));
+		Assert.False(GameObject.Find("BlackForGame(Clone)"));
 	}
 
 	[Fact]
