@@ -80,6 +80,8 @@ public class AdvertisementManager : MonoBehaviour {
 		if (Application.internetReachability != NetworkReachability.NotReachable) {
 			wifiActive = true;
 		}
+		else
+			wifiActive = false;
 		showFullScreenAdd = true;
 
 		AdmobAd.Instance().Init(bannerID);

@@ -82,6 +82,7 @@ public class ClickManager : MonoBehaviour {
 						touchClicked = true;
 					}
 					hoverObject = hit.collider.name;
+					touchPressed = true;
 					touchStarted = true;
 				}
 				

@@ -87,7 +87,7 @@ public class CustomTween : MonoBehaviour {
 		Hashtable tweenParameters = new Hashtable();
 
 		if (customPath.Length == 1)
-			tweenParameters.Add("position", customPath);
+			tweenParameters.Add("position", customPath[0]);
 		else
 			tweenParameters.Add("path", customPath);
 		

@@ -45,9 +45,8 @@ public class LevelCompleteManager : MonoBehaviour {
 		
 		GameObject.Find("MissionTotalStars").GetComponent<TextMesh>().text="x "+stars;
 		
-		// Each star counts as 10000 in currency format, cut at the first '.', so 25 stars show as
-		// 250000 without cents.
-		GameObject.Find("MissionTotalCoins").GetComponent<TextMesh>().text="Cash: "+(stars*10000).ToString("C").Split('.')[0];
+		// Each star counts as 10000 in currency format, so 25 stars show as 250000 without cents.
+		GameObject.Find("MissionTotalCoins").GetComponent<TextMesh>().text="Cash: "+(stars*10000).ToString("C0");
 		
 		GameObject.Find("MissionMessage").GetComponent<TextMesh>().text=textToShow;
 	}

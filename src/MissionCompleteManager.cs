@@ -100,7 +100,7 @@ public class MissionCompleteManager : MonoBehaviour {
 		Debug.Log("level "+ProjectReferences.currentLoadedLevel+"damage "+ProjectReferences.damage+"time "+ProjectReferences.TimerManagerRef.GetFloatTime());
 		
 		GameObject.Find("MissionTime").GetComponent<TextMesh>().text="Mission Time:\n"+ProjectReferences.TimerManagerRef.GetFormatedTime();
-		GameObject.Find("MissionCoins").GetComponent<TextMesh>().text="Cash: "+(ProjectReferences.SaveManagerRef.GetCoins(ProjectReferences.currentProfile)*10000).ToString("C").Split('.')[0];
+		GameObject.Find("MissionCoins").GetComponent<TextMesh>().text="Cash: "+(ProjectReferences.SaveManagerRef.GetCoins(ProjectReferences.currentProfile)*10000).ToString("C0");
 		GameObject.Find("MissionDamage").GetComponent<TextMesh>().text="Damage: "+(int)(100.0f-ProjectReferences.damage)+"%";
 		
 		GameObject.Find("MissionMessage").GetComponent<TextMesh>().text=textToShow;

@@ -46,7 +46,7 @@ public class ResetConfirmation : MonoBehaviour {
 		
 			temp = gameObject.transform.localPosition;
 			
-			ProjectReferences.CustomTweenRef.CustomTweenType ("MoveTo", gameObject, temp.x, temp.y + 0.13f, temp.z, 0.5f, iTween.EaseType.easeInExpo.ToString(), true, "DestroyResetConfirmation", 0, string.Empty);
+			ProjectReferences.CustomTweenRef.CustomTweenType ("MoveTo", gameObject, temp.x, temp.y + 1.3f, temp.z, 0.5f, iTween.EaseType.easeInExpo.ToString(), true, "DestroyResetConfirmation", 0, string.Empty);
 			this.enabled = false;
 			ProjectReferences.CustomTweenRef.CustomTweenType ("ScaleTo", blackBgRef, 0.01f, 0.01f, 0.01f, 0.4f, iTween.EaseType.easeInBack.ToString(), true, "OnCompleteTween", 0, string.Empty);
 		}

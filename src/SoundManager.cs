@@ -188,7 +188,7 @@ public class SoundManager : MonoBehaviour {
 			if (!_fadeIn)
 				StartLoopSound(loop);
 			
-			if (loopAudioSource.isPlaying)
+			else if (loopAudioSource.isPlaying)
 						{
 							fadeOutLoop = true;
 							fadeOutComplete = false;
@@ -304,13 +304,19 @@ public class SoundManager : MonoBehaviour {
 		
 		stopAllSounds = true;
 		
-		loopAudioSource.volume = 0;
-		if (loopAudioSource.isPlaying)
-			loopAudioSource.Pause();
+		if (loopAudioSource)
+		{
+			loopAudioSource.volume = 0;
+			if (loopAudioSource.isPlaying)
+				loopAudioSource.Pause();
+		}
 		
-		fxAudioSource.volume = 0;
-		if (fxAudioSource.isPlaying)
-			fxAudioSource.Pause();
+		if (fxAudioSource)
+		{
+			fxAudioSource.volume = 0;
+			if (fxAudioSource.isPlaying)
+				fxAudioSource.Pause();
+		}
 	}
 	
 	public void StopAllSounds () {
@@ -318,15 +324,21 @@ public class SoundManager : MonoBehaviour {
 		
 		try
 		{
-			loopAudioSource.volume = 0;
-			if (loopAudioSource.isPlaying)
+			if (loopAudioSource)
 			{
-				loopAudioSource.Stop();
-				loopAudioSource.clip = null;
+				loopAudioSource.volume = 0;
+				if (loopAudioSource.isPlaying)
+				{
+					loopAudioSource.Stop();
+					loopAudioSource.clip = null;
+				}
 			}
-			fxAudioSource.volume = 0;
-			if (fxAudioSource.isPlaying)
-				fxAudioSource.Stop();
+			if (fxAudioSource)
+			{
+				fxAudioSource.volume = 0;
+				if (fxAudioSource.isPlaying)
+					fxAudioSource.Stop();
+			}
 		}
 		catch
 		{
@@ -371,9 +383,13 @@ public class SoundManager : MonoBehaviour {
 		
 		if (stopAllSounds){
 			stopAllSounds = false;
-			loopAudioSource.Play ();
-			fxAudioSource.volume = managerFxVolume;
-			fxAudioSource.Play ();
+			if (loopAudioSource)
+				loopAudioSource.Play ();
+			if (fxAudioSource)
+			{
+				fxAudioSource.volume = managerFxVolume;
+				fxAudioSource.Play ();
+			}
 		}
 	}
 	

@@ -149,7 +149,7 @@ public class UpgradesManager : MonoBehaviour
 	public void UpdateCoinsText()
 	{
 		//update the text - make the money slightly ballanced in gameplay , so that people feel the crunch
-		coinsRef.text = "Cash: " + ((totalCoins * 10000).ToString("C").Split('.'))[0];
+		coinsRef.text = "Cash: " + (totalCoins * 10000).ToString("C0");
 	}
 	
 	private string CustomizeMissionText(string currentLevel)
@@ -251,7 +251,7 @@ public class UpgradesManager : MonoBehaviour
 		selectedCarTextRef.text = carNames[selectedCar];
 		
 		
-		if(selectedCar -1 <= levelNumber / 5)
+		if(selectedCar -1 <= (levelNumber - 1) / 5)
 		{
 			lockIsActive = false;
 			//activate all upgrade buttons for that car

@@ -213,7 +213,7 @@ public class tempCarUpgradeScript : MonoBehaviour
                 Destroy(GameObject.Find("Upgrade3trailer"));
                 Destroy(GameObject.Find("Upgrade4trailer"));
             }
-            if (ProjectReferences.GameManagerReference.levelToLoad == "Level_29" || ProjectReferences.GameManagerReference.levelToLoad == "Level_0")
+            if (ProjectReferences.GameManagerReference.levelToLoad == "Level_29")
             {
                 Destroy(GameObject.Find("Upgrade1"));
                 Destroy(GameObject.Find("Upgrade1trailer"));
@@ -221,7 +221,7 @@ public class tempCarUpgradeScript : MonoBehaviour
                 Destroy(GameObject.Find("Upgrade0trailer"));
                 Destroy(GameObject.Find("Upgrade4trailer"));
             }
-            if (ProjectReferences.GameManagerReference.levelToLoad == "Level_30")
+            if (ProjectReferences.GameManagerReference.levelToLoad == "Level_30" || ProjectReferences.GameManagerReference.levelToLoad == "Level_0")
             {
                 Destroy(GameObject.Find("Upgrade0"));
                 Destroy(GameObject.Find("Upgrade1trailer"));

@@ -262,13 +262,14 @@ public class LevelTests : Play
 	public void FinishedLevelShowsItsScoreAndContinuesToTheMissionList() // job 22
 	{
 		BootPastAd();
+		CommaDecimals();
 		PlayLevel(1);
 		Park(1);
 		Park(2);
 		string shown = Do("wait 300", "show");
 		Assert.Contains("interface: MissionComplete(Clone)", shown);
 		Assert.Contains("text MissionTime: Mission Time:\\n00:0", shown);
-		Assert.Contains("text MissionCoins: Cash: " + 30000.ToString("C").Split('.')[0] + "\n", shown);
+		Assert.Matches("text MissionCoins: Cash: \\D*30\\.000\\D*\n", shown);
 		Assert.Contains("text MissionDamage: Damage: 0%", shown);
 		Assert.Contains("text MissionMessage: Great job", shown);
 		Assert.True(GameObject.Find("MissionStars/3Stele(Clone)"));
@@ -283,6 +284,7 @@ public class LevelTests : Play
 	public void ZoneCompleteUnlocksTheNextZoneAndShowsTheZonesStars() // job 23
 	{
 		BootPastAd();
+		CommaDecimals();
 		Save.SaveLevelStatus("Level_10", 2, 0);
 		Save.SaveLevelCoins("Level_1", 2, 0);
 		Save.SaveLevelCoins("Level_5", 1, 0);
@@ -295,7 +297,7 @@ public class LevelTests : Play
 		string shown = Do("wait 300", "click ButtonContinue", "wait 2", "show");
 		Assert.Contains("interface: MissionComplete_Level10(Clone)", shown);
 		Assert.Contains("text MissionTotalStars: x 6", shown);
-		Assert.Contains("text MissionTotalCoins: Cash: " + 60000.ToString("C").Split('.')[0] + "\n", shown);
+		Assert.Matches("text MissionTotalCoins: Cash: \\D*60\\.000\\D*\n", shown);
 		Assert.Contains("text MissionMessage: Next Level Unlocked!", shown);
 		Assert.True(Save.GetZoneStatus("Zone2", 0));
 		Assert.Contains("interface: SelectZone(Clone)", Do("click ButtonContinue", "wait 2", "show"));

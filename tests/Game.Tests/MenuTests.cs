@@ -199,11 +199,12 @@ public class MenuTests : Menus
 	public void UpgradesShowTheTruckCashMissionAndLockedTrucks()
 	{
 		BootPastAd();
-		Played(2);
+		Played(4);
 		Save.SaveCoins(5, 0);
+		CommaDecimals();
 		string shown = Upgrades("Level_2");
 		Assert.Contains("text SelectedCarText: Mini Pick-up Truck", shown);
-		Assert.Matches("text UpgradesMoneyText: Cash: \\D*50,000\n", shown);
+		Assert.Matches("text UpgradesMoneyText: Cash: \\D*50\\.000\\D*\n", shown);
 		Assert.Contains("text MissionDetailsText: Mini Pick-up Truck \\nwith upgrade 1", shown);
 		Assert.Equal("Upgrades/Upgrade0", Texture("Upgrade_1"));
 		Assert.False(Find<Collider>("Upgrade_1").enabled);
@@ -320,6 +321,7 @@ public class MenuTests : Menus
 		Assert.Contains("level: Level_0, truck: Car_6", Do("click StartButton", "wait 110", "show"));
 		Assert.Equal(1, GameObject.Find("Parcari").transform.childCount);
 		Assert.True(GameObject.Find("Parcari_Car_6"));
+		Assert.True(GameObject.Find("Upgrade4trailer"));
 		Assert.True(GameObject.Find("Instructions(Clone)"));
 		Assert.False(GameObject.Find("HUD(Clone)"));
 		Do("click Menu_Back", "wait 1");

@@ -1,5 +1,6 @@
 // Boots the game on the example host, as a player starts it, and drives it by host commands.
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -10,6 +11,7 @@ public abstract class Play : IDisposable
 {
 	protected readonly string prefsFile = Path.GetTempFileName();
 	protected GameHost host;
+	readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
 	protected void Boot(bool touchDevice = false)
 	{
@@ -36,6 +38,15 @@ public abstract class Play : IDisposable
 		Do("wait 520", "mouse 10 470", "click");
 	}
 
+	// a device whose currency reads 1.234,56: dots between thousands, a comma before the cents
+	protected static void CommaDecimals()
+	{
+		CultureInfo commas = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		commas.NumberFormat.CurrencyDecimalSeparator = ",";
+		commas.NumberFormat.CurrencyGroupSeparator = ".";
+		CultureInfo.CurrentCulture = commas;
+	}
+
 	protected static T Find<T>(string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponent<T>();
@@ -43,6 +54,7 @@ public abstract class Play : IDisposable
 
 	public void Dispose()
 	{
+		CultureInfo.CurrentCulture = culture;
 		Assert.Empty(Engine.Errors);
 		File.Delete(prefsFile);
 	}
