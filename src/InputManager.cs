@@ -133,9 +133,9 @@ public class InputManager : MonoBehaviour {
   
    				RaycastHit hit;
 
-   				Ray ray = ProjectReferences.MainCameraRef.camera.ScreenPointToRay((Vector3)Input.GetTouch(i).position);
+   				Ray ray = ProjectReferences.MainCameraRef.camera.ScreenPointToRay(Input.GetTouch(i).position);
  
-   				if (Physics.Raycast(ray, out hit,float.PositiveInfinity,leyerMask))
+   				if (Physics.Raycast(ray, out hit,Mathf.Infinity,leyerMask))
    				{
    					if(hit.collider.name=="HUD_Break")
    					{

@@ -30,7 +30,7 @@ public class LevelManager : MonoBehaviour {
 		
 		// Integer Random.Range excludes its upper bound, so the first hint falls between 60 and
 		// 119 seconds.
-		speechTime=UnityEngine.Random.Range(minTime,maxTime);
+		speechTime=Random.Range(minTime,maxTime);
 		
 		currentParkingNumber=1;
 		
@@ -56,7 +56,7 @@ public class LevelManager : MonoBehaviour {
 			
 			        ProjectReferences.SoundManagerRef.AddFxSound("Character"+ProjectReferences.currentProfile+"_HurryUp",1.0f,false);
 			
-			        speechTime=UnityEngine.Random.Range(nrOfTalks*minTime,nrOfTalks+maxTime);
+			        speechTime=Random.Range(nrOfTalks*minTime,nrOfTalks+maxTime);
 		        }
             }
         }

@@ -8,7 +8,7 @@ public class LoadingScreen : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		gameObject.renderer.material.mainTexture=Resources.Load("Loading/Loading_"+UnityEngine.Random.Range(0,3)) as Texture2D;
+		gameObject.renderer.material.mainTexture=Resources.Load("Loading/Loading_"+Random.Range(0,3)) as Texture2D;
 	}
 	
 	void OnDestroy()

@@ -76,11 +76,11 @@ public class OnHoverTweenAnimation : MonoBehaviour {
    
    				RaycastHit hit;
 
-   				Ray ray = ProjectReferences.MainCameraRef.camera.ScreenPointToRay((Vector3)Input.GetTouch(i).position);
+   				Ray ray = ProjectReferences.MainCameraRef.camera.ScreenPointToRay(Input.GetTouch(i).position);
 
    				// Uses the same one-layer bitmask 256 as InputManager. Matching is by name, so any
    				// collider sharing this object's name also counts.
-   				if(Physics.Raycast(ray, out hit,float.PositiveInfinity,256))
+   				if(Physics.Raycast(ray, out hit,Mathf.Infinity,256))
 				{
 					if(hit.collider.name==gameObject.name)
 					{

@@ -152,7 +152,7 @@ public class SoundManager : MonoBehaviour {
 		if (folderName == string.Empty)
 		{
 			try{
-				tempLoadedSound = (Object)Resources.Load(soundName, typeof(AudioClip));
+				tempLoadedSound = Resources.Load(soundName, typeof(AudioClip));
 			}catch{
 				Debug.Log("Error loading "+ soundName);
 			}
@@ -160,7 +160,7 @@ public class SoundManager : MonoBehaviour {
 		else
 		{
 			try{
-				tempLoadedSound = (Object)Resources.Load(folderName + "/" + soundName, typeof(AudioClip));
+				tempLoadedSound = Resources.Load(folderName + "/" + soundName, typeof(AudioClip));
 			}catch{
 				Debug.Log("Error loading texture " +  soundName + " in folder " +folderName );
 			}
@@ -176,7 +176,7 @@ public class SoundManager : MonoBehaviour {
 		try
 		{
 			
-			soundName = (Object)LoadSoundByName(sound ,"Sounds");
+			soundName = LoadSoundByName(sound ,"Sounds");
 			maxVolume = _maxVolume;
 			
 			if (loopAudioSource == null)
@@ -215,7 +215,7 @@ public class SoundManager : MonoBehaviour {
 		{
 			
 			
-			soundName = (Object)LoadSoundByName(sound ,"Sounds");
+			soundName = LoadSoundByName(sound ,"Sounds");
 			
 			
 			if (engineAudioSource == null)

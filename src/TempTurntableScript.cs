@@ -60,8 +60,7 @@ public class TempTurntableScript : MonoBehaviour {
 				ProjectReferences.SoundManagerRef.AddFxSound("ButtonForward", 1);
 				currentCar++;
 				
-				if (currentCar < turntableRef.transform.childCount);
-				else
+				if (currentCar >= turntableRef.transform.childCount)
 					currentCar = 0;
 				
 				for (int i = 0; i < turntableRef.transform.childCount; i++)

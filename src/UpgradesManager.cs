@@ -469,7 +469,7 @@ public class UpgradesManager : MonoBehaviour
 		enabled = false;
 		
 		//load game object and instantiate
-		GameObject temp = (GameObject)Instantiate(Resources.Load("Interfaces/UpgradeConfirmation")) as GameObject;
+		GameObject temp = (GameObject)Instantiate(Resources.Load("Interfaces/UpgradeConfirmation"));
 		
 		//make slide show parent
 		temp.transform.parent = ProjectReferences.MainCameraRef.transform;
@@ -491,7 +491,7 @@ public class UpgradesManager : MonoBehaviour
 		enabled = false;
 		
 		//load game object and instantiate
-		GameObject temp = (GameObject)Instantiate(Resources.Load("Interfaces/FacebookNotAvailable")) as GameObject;
+		GameObject temp = (GameObject)Instantiate(Resources.Load("Interfaces/FacebookNotAvailable"));
 		
 		//make slide show parent
 		temp.transform.parent = ProjectReferences.MainCameraRef.transform;

@@ -30,7 +30,7 @@ public class VibrateOnCollisions1 : MonoBehaviour
 				if(collision.contacts[0].thisCollider.transform.tag != "Wheels")
 				{
 					//in always-on mode , instantiate the particle system when we are hit by cars
-					GameObject temp = (GameObject)Instantiate(Resources.Load("HitAnimation")) as GameObject;
+					GameObject temp = (GameObject)Instantiate(Resources.Load("HitAnimation"));
 				
 					//add sound
 					int hitNumber = Random.Range(1,5);				

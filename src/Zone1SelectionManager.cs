@@ -83,7 +83,7 @@ public class Zone1SelectionManager : MonoBehaviour
 				if(levelCoins != 0)
 				{
 					//add fixed banana
-					GameObject tempStele = (GameObject)Instantiate(Resources.Load("LevelStars/" + (levelCoins) + "Stele")) as GameObject;
+					GameObject tempStele = (GameObject)Instantiate(Resources.Load("LevelStars/" + levelCoins + "Stele"));
 														
 					//make banana child
 					tempStele.transform.parent = temp.transform;
