@@ -32,8 +32,7 @@ using UnityEngine;
  			float fps = accum/frames;
  			// For example, 30 frames of 1/60 s each at timeScale 1 give accum 1800 and the text
  			// "60.00 FPS".
- 			string format = System.String.Format("{0:F2} FPS",fps);
- 			displayFPS = format;
+ 			displayFPS = System.String.Format("{0:F2} FPS",fps);
   		
 
 			timeleft = updateInterval;

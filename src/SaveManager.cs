@@ -175,12 +175,10 @@ public class SaveManager : MonoBehaviour {
 		if(!PlayerPrefs.HasKey(currentCar + "Camera"))
 		{
 			Debug.Log ("SAVE WAS CORUPTED->RESTORE DEFAULTS");
-			float[] tempCarArray2 = new float[6] { -1f, -1f, -1f, -1f, -1f, -1f } ;
-			return tempCarArray2;
+			return new float[6] { -1f, -1f, -1f, -1f, -1f, -1f } ;
 		}
 		
-		float[] tempCarArray = PlayerPrefsX.GetFloatArray(currentCar + "Camera");
-		return tempCarArray;
+		return PlayerPrefsX.GetFloatArray(currentCar + "Camera");
 	}
 	
 	private void SetInitialCarsUpgrades(string carName)

@@ -24,8 +24,7 @@ public class SimpleParkingGame : MonoBehaviour {
     {
         TurnToCargo();
 
-        Object go = Instantiate(Resources.Load("DemoAnimation"));
-        GameObject demoAnimation = (GameObject)go;
+        GameObject demoAnimation = (GameObject)Instantiate(Resources.Load("DemoAnimation"));
         demoAnimation.transform.parent = ProjectReferences.MainCameraRef.transform;
         demoAnimation.transform.localEulerAngles = new Vector3(0, 0, 0);
         demoAnimation.transform.localPosition = new Vector3(0, 0, 5);
