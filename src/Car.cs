@@ -38,15 +38,15 @@ public class Car : MonoBehaviour    //aceasta clasa trebuie mostenita de masinil
 
         //pozitie custom salvata in PlayerPrefs
         if (PlayerPrefs.HasKey(carName + "Camera")) {
-            float[] array = ProjectReferences.SaveManagerRef.GetCarCamera(carName);
+            float[] carCamera = ProjectReferences.SaveManagerRef.GetCarCamera(carName);
 
-            ProjectReferences.CameraManagerReference.height = array[0];
-            ProjectReferences.CameraManagerReference.distance = array[1];
-            ProjectReferences.CameraManagerReference.rotation = new Vector3(0.0f, array[2], 0.0f);
+            ProjectReferences.CameraManagerReference.height = carCamera[0];
+            ProjectReferences.CameraManagerReference.distance = carCamera[1];
+            ProjectReferences.CameraManagerReference.rotation = new Vector3(0.0f, carCamera[2], 0.0f);
 
-            ProjectReferences.CameraManagerReference.reverseHeight = array[3];
-            ProjectReferences.CameraManagerReference.reverseDistance = array[4];
-            ProjectReferences.CameraManagerReference.rotationReverse = new Vector3(0.0f, array[5], 0.0f);
+            ProjectReferences.CameraManagerReference.reverseHeight = carCamera[3];
+            ProjectReferences.CameraManagerReference.reverseDistance = carCamera[4];
+            ProjectReferences.CameraManagerReference.rotationReverse = new Vector3(0.0f, carCamera[5], 0.0f);
         }
         else {
             ProjectReferences.CameraManagerReference.height = height;

@@ -47,8 +47,8 @@ public class FinalAnimation : MonoBehaviour {
 				}
 			
 				
-				int aaa = Random.Range(1, voiceToUse + 1);
-				ProjectReferences.SoundManagerRef.AddFxSound("Character" + ProjectReferences.currentProfile + "_Complete" + aaa, 1.0f, false);
+				int voiceNumber = Random.Range(1, voiceToUse + 1);
+				ProjectReferences.SoundManagerRef.AddFxSound("Character" + ProjectReferences.currentProfile + "_Complete" + voiceNumber, 1.0f, false);
 			} // end more then 50
 			else
 			{

@@ -91,11 +91,11 @@ public class MissionCompleteManager : MonoBehaviour {
 		// stars.
 		UpdateCoinsInDatabase();
 
-		GameObject starts=(GameObject)GameObject.Instantiate(Resources.Load("LevelStars/"+coins+"Stele"));
+		GameObject stars=(GameObject)GameObject.Instantiate(Resources.Load("LevelStars/"+coins+"Stele"));
 		
-		starts.transform.parent=GameObject.Find("MissionStars").transform;
+		stars.transform.parent=GameObject.Find("MissionStars").transform;
 		
-		starts.transform.localPosition=new Vector3(0.0f,0.0f,0.0f);
+		stars.transform.localPosition=new Vector3(0.0f,0.0f,0.0f);
 		
 		Debug.Log("level "+ProjectReferences.currentLoadedLevel+"damage "+ProjectReferences.damage+"time "+ProjectReferences.TimerManagerRef.GetFloatTime());
 		

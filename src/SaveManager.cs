@@ -245,8 +245,8 @@ public class SaveManager : MonoBehaviour {
 	{
 		if(!PlayerPrefs.HasKey(levelName + "Coins"))
 		{
-			int[] tempCarLevels = new int[3] {0, 0, 0};
-			PlayerPrefsX.SetIntArray(levelName + "Coins", tempCarLevels);
+			int[] tempLevelCoins = new int[3] {0, 0, 0};
+			PlayerPrefsX.SetIntArray(levelName + "Coins", tempLevelCoins);
 		}
 		else
 		{
@@ -262,8 +262,8 @@ public class SaveManager : MonoBehaviour {
 			SetInitialLevelCoins(levelName);
 		}
 		
-		int[] tempCarLevels = PlayerPrefsX.GetIntArray(levelName + "Coins");
-		return tempCarLevels[CurrentProfileNumber];
+		int[] tempLevelCoins = PlayerPrefsX.GetIntArray(levelName + "Coins");
+		return tempLevelCoins[CurrentProfileNumber];
 	}
 	
 	public void SaveLevelCoins(string levelName, int nrCoins, int CurrentProfileNumber)
@@ -275,10 +275,10 @@ public class SaveManager : MonoBehaviour {
 		}
 		
 		
-		int[] tempCarLevels = PlayerPrefsX.GetIntArray(levelName + "Coins");
-		tempCarLevels[CurrentProfileNumber] = nrCoins;
+		int[] tempLevelCoins = PlayerPrefsX.GetIntArray(levelName + "Coins");
+		tempLevelCoins[CurrentProfileNumber] = nrCoins;
 		
-		PlayerPrefsX.SetIntArray(levelName + "Coins", tempCarLevels);
+		PlayerPrefsX.SetIntArray(levelName + "Coins", tempLevelCoins);
 	}
 	
 	//-------------------------------------coins-------------------------------
@@ -287,8 +287,8 @@ public class SaveManager : MonoBehaviour {
 	{
 		if(!PlayerPrefs.HasKey("Coins"))
 		{
-			int[] tempCarLevels = new int[3] {0, 0, 0};
-			PlayerPrefsX.SetIntArray("Coins", tempCarLevels);
+			int[] tempCoins = new int[3] {0, 0, 0};
+			PlayerPrefsX.SetIntArray("Coins", tempCoins);
 			Debug.Log ("Saving coins array");
 		}
 		else
@@ -305,10 +305,10 @@ public class SaveManager : MonoBehaviour {
 			SetInitialCoinValues();
 		}
 		
-		int[] tempCarLevels = PlayerPrefsX.GetIntArray("Coins");
-		tempCarLevels[CurrentProfileNumber] = nrCoins;
+		int[] tempCoins = PlayerPrefsX.GetIntArray("Coins");
+		tempCoins[CurrentProfileNumber] = nrCoins;
 		
-		PlayerPrefsX.SetIntArray("Coins", tempCarLevels);
+		PlayerPrefsX.SetIntArray("Coins", tempCoins);
 		PlayerPrefs.Save();
 	}
 	
@@ -320,8 +320,8 @@ public class SaveManager : MonoBehaviour {
 			SetInitialCoinValues();
 		}
 		
-		int[] tempCarLevels = PlayerPrefsX.GetIntArray("Coins");
-		return tempCarLevels[CurrentProfileNumber];
+		int[] tempCoins = PlayerPrefsX.GetIntArray("Coins");
+		return tempCoins[CurrentProfileNumber];
 	}
 	
 	//------------------------------------zones-----------------------------

@@ -396,15 +396,15 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 
 		if(carName == "Car_5"){
 			
-			GameObject upgradesCar4Trailer = GameObject.Find(gameObject.name+"/Trailer");
-			GameObject upgradesCar4Car = GameObject.Find(gameObject.name+"/Truck/Upgrades");
+			GameObject upgradesCar5Trailer = GameObject.Find(gameObject.name+"/Trailer");
+			GameObject upgradesCar5Car = GameObject.Find(gameObject.name+"/Truck/Upgrades");
 			
 			
 			if(upgradeNumber == 1111)
 			{
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade0")
 					{
@@ -416,9 +416,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade0trailer")
 					{
@@ -436,9 +436,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 			if(upgradeNumber == 3111)
 			{
 				
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade0")
 					{
@@ -450,9 +450,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade1trailer")
 					{
@@ -470,9 +470,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 			if(upgradeNumber == 3311)
 			{
 				
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade1")
 					{
@@ -484,9 +484,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade1trailer")
 					{
@@ -504,9 +504,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 			if(upgradeNumber == 3331)
 			{
 				
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade1")
 					{
@@ -518,9 +518,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade2trailer")
 					{
@@ -538,9 +538,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 			if(upgradeNumber == 3333)
 			{
 				
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade1")
 					{
@@ -552,9 +552,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar5Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar5Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade3trailer")
 					{
@@ -570,15 +570,15 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 
 		if(carName == "Car_6"){
 			
-			GameObject upgradesCar4Trailer = GameObject.Find(gameObject.name+"/Trailer");
-			GameObject upgradesCar4Car = GameObject.Find(gameObject.name+"/Truck/Upgrades");
+			GameObject upgradesCar6Trailer = GameObject.Find(gameObject.name+"/Trailer");
+			GameObject upgradesCar6Car = GameObject.Find(gameObject.name+"/Truck/Upgrades");
 			
 			
 			if(upgradeNumber == 1111)
 			{
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade0")
 					{
@@ -590,9 +590,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade0trailer")
 					{
@@ -610,9 +610,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 			if(upgradeNumber == 3111)
 			{
 				
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade0")
 					{
@@ -624,9 +624,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade1trailer")
 					{
@@ -644,9 +644,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 			if(upgradeNumber == 3311)
 			{
 				
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade0")
 					{
@@ -658,9 +658,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade2trailer")
 					{
@@ -678,9 +678,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 			if(upgradeNumber == 3331)
 			{
 				
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade0")
 					{
@@ -692,9 +692,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade3trailer")
 					{
@@ -712,9 +712,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 			if(upgradeNumber == 3333)
 			{
 				
-				for(int i=0;i< upgradesCar4Car.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Car.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Car.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Car.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade1")
 					{
@@ -726,9 +726,9 @@ public class ShowUpgradesOnCar : MonoBehaviour {
 					}
 				}
 				
-				for(int i=0;i< upgradesCar4Trailer.transform.childCount;i++)
+				for(int i=0;i< upgradesCar6Trailer.transform.childCount;i++)
 				{
-					Transform currentUpgrade = upgradesCar4Trailer.transform.GetChild(i);
+					Transform currentUpgrade = upgradesCar6Trailer.transform.GetChild(i);
 					
 					if(currentUpgrade.name == "Upgrade4trailer")
 					{

@@ -43,7 +43,7 @@ public class SoundManager : MonoBehaviour {
 	/// </summary>
 	private bool fadeOutLoop;
 	private bool fadeIn;
-	private Object soundName;
+	private Object loadedSound;
 	private float maxVolume;
 	private bool fadeOutComplete;
 	private bool startNewLoop;
@@ -176,7 +176,7 @@ public class SoundManager : MonoBehaviour {
 		try
 		{
 			
-			soundName = LoadSoundByName(sound ,"Sounds");
+			loadedSound = LoadSoundByName(sound ,"Sounds");
 			maxVolume = _maxVolume;
 			
 			if (loopAudioSource == null)
@@ -204,7 +204,7 @@ public class SoundManager : MonoBehaviour {
 		}
 		catch
 		{
-			Debug.Log("something is wrong with "+soundName.name);	
+			Debug.Log("something is wrong with "+loadedSound.name);	
 		}
 	}
 
@@ -215,14 +215,14 @@ public class SoundManager : MonoBehaviour {
 		{
 			
 			
-			soundName = LoadSoundByName(sound ,"Sounds");
+			loadedSound = LoadSoundByName(sound ,"Sounds");
 			
 			
 			if (engineAudioSource == null)
 					engineAudioSource = GameObject.Find ("Main Camera").AddComponent<AudioSource>();
 			
 			
-			engineAudioSource.clip = (AudioClip)soundName;
+			engineAudioSource.clip = (AudioClip)loadedSound;
 			engineAudioSource.loop = loop;
 			engineAudioSource.playOnAwake = true;
 			engineAudioSource.Play ();
@@ -230,7 +230,7 @@ public class SoundManager : MonoBehaviour {
 		}
 		catch
 		{
-			Debug.Log("something is wrong with "+soundName.name);	
+			Debug.Log("something is wrong with "+loadedSound.name);	
 		}
 	}
 
@@ -274,7 +274,7 @@ public class SoundManager : MonoBehaviour {
 	{
 		Debug.Log ("START LOOP SOUND");
 		
-		loopAudioSource.clip = (AudioClip)soundName;
+		loopAudioSource.clip = (AudioClip)loadedSound;
 		loopAudioSource.loop = loop;
 		loopAudioSource.playOnAwake = true;
 		loopAudioSource.Play ();
